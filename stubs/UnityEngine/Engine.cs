@@ -44,14 +44,13 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
         }
 
-        // Destroy every object not kept across loads, with its pending Invokes
+        // Destroy every object not kept across loads; their pending Invokes never run
         internal static void ClearScene()
         {
             foreach (GameObject gameObject in objects.Where(gameObject => !gameObject.kept).ToArray())
             {
                 Object.Destroy(gameObject);
             }
-            invokes.RemoveAll(invoke => invoke.behaviour.gameObject.destroyed);
         }
 
         // Send a message to every behaviour of a game object

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        // Take a game object out of its scene, with its pending Invokes
+        // Take a game object out of its scene; its pending Invokes are skipped
         public static void Destroy(Object obj)
         {
             GameObject gameObject = (GameObject)obj;
