@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -34,15 +35,15 @@ public class AllLevelTimes : MonoBehaviour
     {
         // Calculate total time of ALL the levels
         double _totalTime = 0; 
-        // Each stored value is whole hundredths of a second read as digits, so 123.0 prints as
-        // 00:01:23 and summing such values keeps the same form.
+        // Each stored value is whole hundredths of a second, so the sum is too, and it is shown
+        // as minutes, seconds and hundredths.
         for (int i = 0; i < GlobalControl.instance.levelsDouble.Length; i++)
         {
             _totalTime += GlobalControl.instance.levelsDouble[i]; 
         }
 
         // Display total time of ALL the levels
-        total.text = total.text + _totalTime.ToString("00:00:00");  
+        total.text = total.text + (Math.Floor(_totalTime / 6000) * 10000 + _totalTime % 6000).ToString("00:00:00");  
     }
 
 }

@@ -29,8 +29,8 @@ public class EndTrigger : MonoBehaviour
             GlobalControl.instance.restart = false;
         }
 
-        // If player hasn't failed
-        if (!gameManager.gameHasEnded)
+        // If player hasn't failed or finished
+        if (!gameManager.gameHasEnded && !gameManager.levelComplete)
         {
             CompleteLevel();
             DisplayLevelNumber();

@@ -63,8 +63,8 @@ public class GameManager : MonoBehaviour
     void EndGameAndDisplayEndTextAndRestartLevel()
     {
         // Repeated failures in the same level do nothing once the first one has scheduled the
-        // restart.
-        if (!gameHasEnded)
+        // restart, and so does a failure after the level is complete.
+        if (!gameHasEnded && !levelComplete)
         {
             // Game has ended
             gameHasEnded = true;

@@ -52,15 +52,15 @@ public class Timer : MonoBehaviour
     {
         // Calculate time
         double timerDoubleNumber = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
-        timerText.text = (timerDoubleNumber * 100).ToString("00:00:00");
+        timerText.text = (Math.Floor(timerDoubleNumber / 60) * 10000 + timerDoubleNumber % 60 * 100).ToString("00:00:00");
     }
 
 
     void SaveTimeWhenLevelComplete()
     {
-        // Calculate end time as a string
+        // Calculate end time as a string of minutes, seconds and hundredths
         double endTimeDoubleNumber = Math.Truncate((Time.time - decreaseTimer) * 100) / 100; 
-        levelCompleteTimeString = (endTimeDoubleNumber * 100).ToString("00:00:00");
+        levelCompleteTimeString = (Math.Floor(endTimeDoubleNumber / 60) * 10000 + endTimeDoubleNumber % 60 * 100).ToString("00:00:00");
 
         // Calculate end time as a double
         levelCompleteTimeDouble = endTimeDoubleNumber * 100;

@@ -92,6 +92,8 @@ public class JobTests
         Assert.Equal("00:00:00", timerText.text);
         Host.Play("w 11");
         Assert.InRange(int.Parse(timerText.text.Replace(":", "")), 18, 20);
+        Host.Play("- 3000");
+        Assert.StartsWith("01:00:", timerText.text);
 
         // Stopped on completing Level01, then on crashing in Level02
         Host.Play("w 200");
@@ -139,6 +141,10 @@ public class JobTests
         Assert.Equal(timer.timerText.text, GlobalControl.instance.levelsString[0]);
         Assert.Equal(timer.LevelCompleteTimeDouble(), GlobalControl.instance.levelsDouble[0]);
 
+        // Entering it again, or falling off after it, changes nothing
+        Assert.EndsWith($"| Level 1 | Time: {timer.timerText.text}", Host.Play("s 150"));
+        Assert.DoesNotContain("failed", Host.Play("d 40"));
+
         // After a fall the end completes nothing
         Host.Play("next");
         Host.Play("d 40");
@@ -162,6 +168,8 @@ public class JobTests
     public void WinScreenShowsEachLevelTimeAndTheTotal()
     {
         StartGame();
+        Host.Play("a 1");
+        Host.Play("- 3000");
         PlayLevels(4);
         string[] times = GlobalControl.instance.levelsString;
         int total = 0;
