@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -43,7 +42,7 @@ public class AllLevelTimes : MonoBehaviour
         }
 
         // Display total time of ALL the levels
-        total.text = total.text + (Math.Floor(_totalTime / 6000) * 10000 + _totalTime % 6000).ToString("00:00:00");  
+        total.text = total.text + Timer.MinutesSecondsHundredths(_totalTime);  
     }
 
 }

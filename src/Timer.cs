@@ -52,18 +52,24 @@ public class Timer : MonoBehaviour
     {
         // Calculate time
         double timerDoubleNumber = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
-        timerText.text = (Math.Floor(timerDoubleNumber / 60) * 10000 + timerDoubleNumber % 60 * 100).ToString("00:00:00");
+        timerText.text = MinutesSecondsHundredths(timerDoubleNumber * 100);
     }
 
 
     void SaveTimeWhenLevelComplete()
     {
-        // Calculate end time as a string of minutes, seconds and hundredths
+        // Calculate end time as a string
         double endTimeDoubleNumber = Math.Truncate((Time.time - decreaseTimer) * 100) / 100; 
-        levelCompleteTimeString = (Math.Floor(endTimeDoubleNumber / 60) * 10000 + endTimeDoubleNumber % 60 * 100).ToString("00:00:00");
+        levelCompleteTimeString = MinutesSecondsHundredths(endTimeDoubleNumber * 100);
 
         // Calculate end time as a double
         levelCompleteTimeDouble = endTimeDoubleNumber * 100;
+    }
+
+    // Show hundredths of a second as minutes, seconds and hundredths
+    public static string MinutesSecondsHundredths(double hundredths)
+    {
+        return (Math.Floor(hundredths / 6000) * 10000 + hundredths % 6000).ToString("00:00:00");
     }
 
     // Get end time as a string
