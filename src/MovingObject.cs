@@ -8,7 +8,7 @@ public class MovingObject : MonoBehaviour
     public int heightMaxLimit;
     public int heightMinLimit;
     private float yAxis = 0;
-    private float i = 0;
+    private float heightRisen = 0;
     private float brake = 0;
 
     void Update()
@@ -24,12 +24,12 @@ public class MovingObject : MonoBehaviour
         {
 
             // Move object up
-            if ((int)yAxis != heightMaxLimit && (int)i != heightMaxLimit)
+            if ((int)yAxis != heightMaxLimit && (int)heightRisen != heightMaxLimit)
             {
                 // The step is 0.1 per frame, so speed depends on the frame rate, and the int casts
                 // compare only whole units.
                 yAxis = yAxis + 0.1f;
-                i = i + 0.1f;
+                heightRisen = heightRisen + 0.1f;
             }
 
             // Move object down
@@ -41,7 +41,7 @@ public class MovingObject : MonoBehaviour
             // Reset starting point
             else if ((int)yAxis == heightMinLimit)
             {
-                i = 0;
+                heightRisen = 0;
             }
 
             // Move object

@@ -92,10 +92,10 @@ public class PlayerMovement : MonoBehaviour
     void FixPlayerRotationOnYAxis()
     {
         // Get player rotation
-        Vector3 dummy = transform.rotation.eulerAngles;
+        Vector3 angles = transform.rotation.eulerAngles;
         // Change player rotation on Y axis
-        dummy.y = 0;
-        transform.rotation = Quaternion.Euler(dummy);
+        angles.y = 0;
+        transform.rotation = Quaternion.Euler(angles);
     }
 
     void IfPlayerPressesWKey()
