@@ -60,7 +60,7 @@ public class EndTrigger : MonoBehaviour
 
     void StoreEndTimeInGlobalControl()
     {
-        // Store in in the global control class to display in the win screen when all levels are complete
+        // Store in the global control class to display in the win screen when all levels are complete
         GlobalControl.instance.levelsString[currentLevel] = timer.LevelCompleteTimeString();
         GlobalControl.instance.levelsDouble[currentLevel] = timer.LevelCompleteTimeDouble();
         // currentLevel must stay below the length of both GlobalControl arrays, or the next store

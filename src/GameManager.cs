@@ -45,7 +45,7 @@ public class GameManager : MonoBehaviour
 
 
 
-    // Complete cevel and display level complete text
+    // Complete level and display level complete text
     void CompleteLevelAndDisplayLevelCompleteText()
     {
         // The flag makes completion happen once, even if it is called again.

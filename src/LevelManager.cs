@@ -14,7 +14,7 @@ public class LevelManager : MonoBehaviour
     public void Restart()
     {
         // The flag lets EndTrigger clear its static level counters on the next level end.
-        GlobalControl.instance.restart = true; // # restart variables
+        GlobalControl.instance.restart = true; // restart variables
 
         // Load first level
         SceneManager.LoadScene(0); 

@@ -14,9 +14,9 @@ public class Timer : MonoBehaviour
     private double decreaseTimer; // Used to decrease timer, before first movement
 
     [HideInInspector]
-    public string levelCompleteTimeString; // STore time when level is complete as a string
+    public string levelCompleteTimeString; // Store time when level is complete as a string
     [HideInInspector]
-    public double levelCompleteTimeDouble; // STore time when level is complete as a double
+    public double levelCompleteTimeDouble; // Store time when level is complete as a double
 
 
     void Update()
